@@ -60,7 +60,7 @@ public class BallSpawn : MonoBehaviour {
         if(f)speed++;
         f = true;
       }
-      if(count >= 2)count--;
+      if(count > 2)count--;
       round ++;
       time = 0;
       n = 0;

@@ -97,8 +97,7 @@ public class VirusScore : MonoBehaviour {
     time += Time.deltaTime;
     if(time >= 60){
       Debug.Log("1分が経過したのでタイトル画面に戻しました");
-      // The timeout goes to hoppingTitle and not a virus title.
-      SceneManager.LoadScene("hoppingTitle");
+      SceneManager.LoadScene("VirusTitle");
     }
   }
 }
