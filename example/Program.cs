@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -61,9 +62,9 @@ public static class Program {
   // A button's click: the public handler on the scene's script that has it.
   static void Push(string handler) {
     foreach (var o in Engine.objects) {
-      foreach (var c in o.components) {
+      foreach (var c in o.components.OfType<MonoBehaviour>()) {
         var method = c.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly);
-        if (method == null || !(c is MonoBehaviour)) continue;
+        if (method == null) continue;
         method.Invoke(c, null);
         return;
       }
