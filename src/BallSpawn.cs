@@ -18,9 +18,10 @@ public class BallSpawn : MonoBehaviour {
   private float time = 10;
 
   void Start () {
-    // Statics outlive scenes; reset here so each game starts at round 1.
+    // Statics outlive scenes; reset here so each game starts at round 1 and the first speed.
     round = 1;
     n = 1;
+    speed = 10;
   }
   
   void Update () {
@@ -50,7 +51,7 @@ public class BallSpawn : MonoBehaviour {
     // n cycles through count values, so one spawn every count frames.
     if(++n == count) n = 0;
     if(time >= 10){
-      // n >= 10 marks the break; RoundScript shows n%10 as the round number.
+      // n >= 10 marks the break; RoundScript shows n-10 as the round number.
       n = 10 + round;
     }
     if(time >= 15){

@@ -24,6 +24,8 @@ public class RoundScript : MonoBehaviour {
     slider = GameObject.Find("Slider").GetComponent<Slider>();
     starText.text = "スペースキーで" + 3 + "秒間無敵状態";
     slider.value = 1;
+    // Static, so a game that ended mid-recharge would pass it on; each game starts ready.
+    star = 0;
   }
   
   void Update () {
@@ -40,7 +42,7 @@ public class RoundScript : MonoBehaviour {
           sound1.PlayOneShot(sound1.clip);
           flag = 0;
         }
-        roundText.text = "Round " + t%10;
+        roundText.text = "Round " + (t - 10);
       }
     }else{
       flag = 1;

@@ -29,16 +29,17 @@ public class VirusTests {
   }
 
   [Fact]
-  public void SpawnsSpeedUpToTwoFramesThenBallsGetFasterAndANewGameIsRoundOne() {
+  public void SpawnsSpeedUpToTwoFramesThenBallsGetFasterAndANewGameStartsOver() {
     Play.Open("Virus");
     GameObject.Find("Cursor").GetComponent<BoxCollider2D>().enabled = false;
     Play.Do("frames 3950");
     Assert.Equal(10, BallSpawn.speed);
     Play.Do("frames 100");
     Assert.Equal(11, BallSpawn.speed);
-    Play.Open("Virus");
+    Engine.Load("Virus");
     Play.Do("frames 160");
     Assert.Equal("Round 1", Play.TextOf("RoundText"));
+    Assert.Equal(10, BallSpawn.speed);
   }
 
   [Fact]
