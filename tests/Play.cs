@@ -15,8 +15,6 @@ static class Play {
   static StringWriter output;
 
   public static void Open(string scene) {
-    BallSpawn.speed = 10;
-    RoundScript.star = 0;
     BallzHit.number = 10;
     Input.keys.Clear();
     Input.mouseButton = false;
