@@ -17,7 +17,7 @@ public class PlayerCnt : MonoBehaviour {
     private float newcameray = 0;//現在のカメラのy座標
     private float wally = 20;//壁の生成するy座標
     private Vector3 CameraPosition;
-    private Vector2 tmpt;//前フレームのポジション
+    private Vector2 lastPosition;//前フレームのポジション
     /// <summary>
     /// True only when the player fell during the last Update, so bounces happen only on landings,
     /// not on hits from below.
@@ -35,7 +35,7 @@ public class PlayerCnt : MonoBehaviour {
     sound1         = GetComponent<AudioSource>();
     rb2d = GetComponent<Rigidbody2D>();
     Position = transform.position;
-    tmpt = Position;
+    lastPosition = Position;
   }
 
   //当たり判定、ジャンプ用
@@ -65,7 +65,7 @@ public class PlayerCnt : MonoBehaviour {
       SceneManager.LoadScene("AllTitle");
     }
     // Keeps the previous frame's position so judge can detect falling.
-    tmpt = Position;
+    lastPosition = Position;
     Position = transform.position;
 
     //画面外に行くとスコア画面へ
@@ -111,7 +111,7 @@ public class PlayerCnt : MonoBehaviour {
     // Direction keeps its last value, so the player keeps moving with no key held.
     rb2d.velocity = new Vector2(scroll * direction, rb2d.velocity.y);
     judge = false;
-    if(tmpt.y > Position.y)
+    if(lastPosition.y > Position.y)
     {
       judge = true;
     }
