@@ -13,22 +13,22 @@ public class BallMove : MonoBehaviour {
   void Start () {
     int speed = BallSpawn.speed;
     // Horizontal part 0..speed, with the vertical part making the vector length speed.
-    float x = Random.Range(0, speed+1);
-		float y = Mathf.Sqrt(speed*speed-x*x);
-    float startx1 = Random.Range(0, 2);
-    float startx2 = Random.Range(0, 2);
-    if(startx1 == 0) startx1 = -1;
-    if(startx2 == 0) startx2 = -1;
+    float speedx = Random.Range(0, speed+1);
+		float speedy = Mathf.Sqrt(speed*speed-speedx*speedx);
+    float signx = Random.Range(0, 2);
+    float signy = Random.Range(0, 2);
+    if(signx == 0) signx = -1;
+    if(signy == 0) signy = -1;
     rb = GetComponent<Rigidbody2D>();
     Position = transform.position;
-    this.x = Position.x;
-    this.y = Position.y;
+    x = Position.x;
+    y = Position.y;
     // Balls on an edge are pointed inward; corner spawns follow the x test.
-    if(this.x == -11)startx1 = 1;
-    else if(this.x == 11)startx1 = -1;
-    else if(this.y == -6)startx2 = 1;
-    else if(this.y == 6)startx2 = -1;
-    rb.AddForce(new Vector2 (startx1*x*20, startx2*y*20));
+    if(x == -11)signx = 1;
+    else if(x == 11)signx = -1;
+    else if(y == -6)signy = 1;
+    else if(y == 6)signy = -1;
+    rb.AddForce(new Vector2 (signx*speedx*20, signy*speedy*20));
   }
   
   void Update () {
