@@ -13,7 +13,7 @@ public class RoundScript : MonoBehaviour {
   public static int star = 0;
 
 	private float time = 0.0f;
-  private float roundTime = 0.0f;
+  private float starTime = 0.0f;
   private float healTime = 10f;
   private AudioSource sound1;
   private int flag = 1;
@@ -50,39 +50,39 @@ public class RoundScript : MonoBehaviour {
 			time = 0;
     }
     
-    // && binds tighter than ||, so Space starts it with no roundTime check and mouse only when
-    // roundTime is 0.
-    if(Input.GetKey(KeyCode.Space) || Input.GetMouseButton(0) && roundTime == 0){
+    // && binds tighter than ||, so Space starts it with no starTime check and mouse only when
+    // starTime is 0.
+    if(Input.GetKey(KeyCode.Space) || Input.GetMouseButton(0) && starTime == 0){
       star = 1;
     }
 
     //星発動時は無敵
     if(star != 0){
       //無敵時間を測る
-      roundTime += Time.deltaTime;
-      if(roundTime < 3)
+      starTime += Time.deltaTime;
+      if(starTime < 3)
       {
         // Goes from 1 down to 0 over 3s: (10 - t - 7)/3.
-        slider.value = (healTime - roundTime -7) / 3;
+        slider.value = (healTime - starTime -7) / 3;
       }
-      if(roundTime >= 3)
+      if(starTime >= 3)
       {
       GameObject.Find("StarText").GetComponent<Text>().color = new Color(0.5f,0.5f,0.5f,1f);
       star = 2;
       }
-      if(3 <= roundTime && roundTime <= healTime+3){
-        int timef = (int)(healTime+3 - roundTime);
+      if(3 <= starTime && starTime <= healTime+3){
+        int timef = (int)(healTime+3 - starTime);
         timeText.text = "後" + timef + "秒で回復";
         // Fills again from 0 to 1 over the 10s recharge.
-        slider.value = (roundTime - 3) / healTime;
+        slider.value = (starTime - 3) / healTime;
       }
 
       //10秒たったら戻る
-      if(roundTime > healTime+3){
+      if(starTime > healTime+3){
         GameObject.Find("StarText").GetComponent<Text>().color = new Color(0,1f,0f,1f);
         timeText.text = "";
         star = 0;
-        roundTime = 0;
+        starTime = 0;
       }
     }
   }
